@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using AppAdvisory.BallX;
+using TalroDor.BallX;
 
 public class UI_PlayerLivesHUD : MonoBehaviour
 {
