@@ -40,7 +40,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		private Component AddComponent(Type type)
+		public Component AddComponent(Type type)
 		{
 			// Components the type requires come first, so they are there for its Awake.
 			foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
