@@ -71,9 +71,10 @@ public class UI_ShipSelectionMenu : MonoBehaviour
 
 	/// <summary>
 	/// Runs on every open, so the carousel always re-centres on the equipped ship rather than the
-	/// last one browsed.
+	/// last one browsed. Closing the menu stops a running scroll, so its flag is cleared here.
 	/// </summary>
 	private void OnEnable () {
+		b_scrolling = false;
 		PositionShips();
 	}
 

@@ -37,6 +37,11 @@ public class ShipMenuTests
 		Assert.Contains("card: Ship 1 | Placeholder ship 1 | cost 0 | stars 1\nbuttons: select\n", shown);
 		shown = StartScene.Run(scene, "swipe left", "frames 30", "swipe left", "frames 30", "show");
 		Assert.Contains("card: Ship 3 | Placeholder ship 3 | cost 250 | stars 2\n", shown);
+
+		// Closing the menu in the middle of a scroll leaves it browsable when it opens again.
+		shown = StartScene.Run(scene, "key right", "open ships", "show", "key right", "frames 30", "show");
+		Assert.Contains("card: Ship 2 | Placeholder ship 2 | cost 100 | stars 1\nbuttons: equipped\n", shown);
+		Assert.Contains("card: Ship 3 |", shown);
 	}
 
 	[Fact]
