@@ -80,6 +80,10 @@ public abstract class PixelPlanet : MonoBehaviour
             // Picks 2 to 4 rings, since the integer Range excludes 5.
             numOfRings = Random.Range(2,5);
         }
+        else 
+        {
+            numOfRings = 0;
+        }
 
         //Redefining Texture attributes - symmetric, with space for the size of the radius
         texture = PixelTool.SetupTexture(radius*2+1+numOfRings*7,radius*2+1+numOfRings*7);
