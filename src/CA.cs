@@ -161,8 +161,6 @@ public class CA : MonoBehaviour {
     /// </summary>
     public static bool [,] PlaceInWorld(bool[,] emptyWorld, bool[,] island, int startX, int startY) 
 	{
-		bool[,] tempWorld = emptyWorld;
-
 		for (int y = 0; y < island.GetLength(0); y++) 
 		{
 			for (int x = 0; x < island.GetLength(1); x++) 
@@ -171,11 +169,11 @@ public class CA : MonoBehaviour {
 				// column] layout.
 				if (cellExists(startX+x, startY+y, emptyWorld.GetLength(0), emptyWorld.GetLength(1))) 
 				{
-					tempWorld[startY+y,startX+x] = island[y,x];
+					emptyWorld[startY+y,startX+x] = island[y,x];
 				}
 			}
 		}
 
-		return tempWorld;
+		return emptyWorld;
 	}
 }

@@ -72,7 +72,7 @@ public class Meteoroid : MonoBehaviour
         //Creating a random island using the CA
         bool[,] island = CA.CellularAutomata(height,width,false,85,2,true,4,2);
         //Placing in the middle of the texture
-        island = CA.PlaceInWorld(new bool[texture.height,texture.width],island , ((int)texture.width/2 - width/2),((int)texture.height/2 - height/2));
+        island = CA.PlaceInWorld(new bool[texture.height,texture.width],island , texture.width/2 - width/2,texture.height/2 - height/2);
                 
         //Drawing the base meteoroid with the island
         for (int y = 0; y < texture.height; y++) 

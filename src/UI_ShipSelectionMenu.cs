@@ -461,7 +461,7 @@ public class UI_ShipSelectionMenu : MonoBehaviour
 		if (Vector3.Distance(_ship.transform.localPosition, _pos) < 8f && Vector3.Distance(_ship.transform.localScale, _scale) < 8f) {
 			if (Mathf.Abs(_ship.img_icon.color.a - _alpha) < 0.8f) {
 				_ship.transform.localPosition = _pos;
-				_ship.transform.transform.localScale = _scale;
+				_ship.transform.localScale = _scale;
 				_ship.SetAlpha(_alpha);
 				_ship.b_inPlace = true;
 			} else {
@@ -605,7 +605,7 @@ public class UI_ShipSelectionMenu : MonoBehaviour
 		if (Vector3.Distance(_ship.transform.localPosition, _pos) < 8f && Vector3.Distance(_ship.transform.localScale, _scale) < 8f) {
 			if (Mathf.Abs(_ship.img_icon.color.a - _alpha) < 0.8f) {
 				_ship.transform.localPosition = _pos;
-				_ship.transform.transform.localScale = _scale;
+				_ship.transform.localScale = _scale;
 				_ship.SetAlpha(_alpha);
 				_ship.b_inPlace = true;
 			} else {
