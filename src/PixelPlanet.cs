@@ -223,8 +223,8 @@ public abstract class PixelPlanet : MonoBehaviour
     /// </summary>
     void DynamicShade() 
     {
-        int leftVal = texture.width/2;
-        int rightVal = texture.height/2;
+        int centerX = texture.width/2;
+        int centerY = texture.height/2;
 
         float[,] shadeTexture = new float[texture.height, texture.width];
 
@@ -244,14 +244,14 @@ public abstract class PixelPlanet : MonoBehaviour
             root = (int)Mathf.Sqrt(radius*radius - i*i);
 
             //Where the shaded side of the row begins
-            float randomness = root*(2.01f - shadeWidth);
+            float shadeStart = root*(2.01f - shadeWidth);
 
             for (int j = -root; j <= root; j++) 
             {
-                if (randomness <= root+j) 
+                if (shadeStart <= root+j) 
                 {
                     //Marking the shaded side of the row
-                    shadeTexture[i+rightVal,j+leftVal] = shadeVal;
+                    shadeTexture[i+centerY,j+centerX] = shadeVal;
                 }
             }
         }        
