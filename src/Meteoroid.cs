@@ -188,11 +188,11 @@ public class Meteoroid : MonoBehaviour
     void DrawOutline() 
     {
         //Getting a copy of our texture
-        Color32[] sprite = texture.GetPixels32();
+        Color32[] pixels = texture.GetPixels32();
         // Reads from a snapshot so newly drawn outline pixels are not treated as body pixels in
         // later iterations.
         Texture2D copy = new Texture2D(texture.width,texture.height);
-        copy.SetPixels32(sprite);                    
+        copy.SetPixels32(pixels);                    
 
         for (int y = 0; y < texture.height; y++) 
         {
